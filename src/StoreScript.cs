@@ -71,16 +71,16 @@ public class StoreScript : MonoBehaviour, IGSSInAppPurchases
 	{
 		string text = this.prefix + postfix;
 		Debug.Log("Going to Purchase " + text);
-		PELDERIXInAppPurchases.PurchaseItem(text, this);
+		GSSInAppPurchases.PurchaseItem(text, this);
 	}
 
 	public void PurchaseSuccessful(string id)
 	{
-		ConsoliPELDERIXUtills.removeAds();
+		ConsoliGSSUtills.removeAds();
 		if (id.Equals(this.removeAds))
 		{
 			this.removeAdsButton.SetActive(false);
-			ConsoliPELDERIXUtills.removeAds();
+			ConsoliGSSUtills.removeAds();
 			ConsoliAds.Instance.LogScreen(ConsoliAds.Instance.productName + " => Store => Remove Ads Purchased");
 			Debug.Log("Remove Ads Purchased");
 		}

@@ -14,7 +14,7 @@ public class levelSelectionHandler : MonoBehaviour, IGSSInAppPurchases
 	private void Start()
 	{
 		this.unlockLevels();
-		if (PlayerPrefs.GetInt(MyPlayerPrefs.levelsUnlocked, 0) == 14)
+		if (PlayerPrefs.GetInt(MyPlayerPrefs.levelsUnlocked, 0) >= 14)
 		{
 			this.unlockAll.SetActive(false);
 		}
@@ -40,13 +40,13 @@ public class levelSelectionHandler : MonoBehaviour, IGSSInAppPurchases
 		this.soundManager.playButtonClickedSound();
 		string text = this.unlockAllLevels;
 		Debug.Log("Going to Purchase " + text);
-		PELDERIXInAppPurchases.PurchaseItem(text, this);
+		GSSInAppPurchases.PurchaseItem(text, this);
 	}
 
 	public void backButtonPressed()
 	{
 		this.soundManager.playButtonClickedSound();
-		ConsoliPELDERIXUtills.showAd(1);
+		ConsoliGSSUtills.showAd(1);
 		Application.LoadLevel("MainMenu");
 	}
 

@@ -63,7 +63,7 @@ public class mainMenuHandler : MonoBehaviour
 
 	private void ShowBanner()
 	{
-		ConsoliPELDERIXUtills.showBanner();
+		ConsoliGSSUtills.showBanner();
 	}
 
 	private void Update()
@@ -71,7 +71,7 @@ public class mainMenuHandler : MonoBehaviour
 		if (Input.GetKey(KeyCode.Escape) && !this.once && this.mainMenu.activeSelf)
 		{
 			this.once = true;
-			ConsoliPELDERIXUtills.showExitAd();
+			ConsoliGSSUtills.showExitAd();
 			base.Invoke("EnableExitAd", 1f);
 		}
 	}
