@@ -26,7 +26,14 @@ public class HostageLevel : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-	
+		if (uiHandlerScript.startTimer && !isCriminalDied && currentLevelTime > 0) {
+			currentLevelTime -= Time.deltaTime;
+			gameHandler.timeText.text = gameHandler.ToMinuteSeconds (currentLevelTime);
+			if (currentLevelTime <= 0 && !gameHandler.isLevelFailed) {
+				gameHandler.isLevelFailed = true;
+				uiHandlerScript.showLevelFailDialogueTimeUp ();
+			}
+		}
 	}
 	
 	
