@@ -24,10 +24,8 @@ public class ChangeCrossHair : MonoBehaviour {
 		// matching layer decide.
 		RaycastHit []hits = Physics.RaycastAll(mousePos2D,transform.forward, DetectorLength).OrderBy(h=>h.distance).ToArray();
 		
-		// If hits exist but none match below, the previous frame's value is kept.
-		if (hits.Length == 0) {
-			isEnemyDetected = false;
-		}
+		// No criminal found ahead means no enemy crosshair.
+		isEnemyDetected = false;
 		for (int i=0; i<hits.Length; i++) {
 			RaycastHit hit = hits[i];
 			if (hit.collider) {

@@ -176,6 +176,8 @@ public class ShopManager : MonoBehaviour,IGSSInAppPurchases
 		m1911.gameObject.SetActive (false);
 		shotGun.gameObject.SetActive (false);
 		mp5.gameObject.SetActive (false);
+		ak47.gameObject.SetActive (false);
+		ak47_Data.SetActive (false);
 		gunSelection.SetActive (false);
 		overlayCanvas.SetActive (false);
 		levelSelection.SetActive (true);

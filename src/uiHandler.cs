@@ -170,8 +170,8 @@ public class uiHandler : MonoBehaviour {
 			PlayerPrefs.SetInt (MyPlayerPrefs.levelsUnlocked, MyGameConstants.currentLevel + 1);
 		}
 		int tempCoins =PlayerPrefs.GetInt (MyPlayerPrefs.coins,0);
-		// The award stops once the balance is above 10000. At 10001 the coins stay the same, but
-		// the counter still starts 150 lower.
+		// The award stops once the balance is above 10000. At 10001 the coins stay the same, and
+		// the counter has nothing to count.
 		if (tempCoins <= 10000) {
 			PlayerPrefs.SetInt (MyPlayerPrefs.coins, tempCoins + 150);
 		}
@@ -179,17 +179,17 @@ public class uiHandler : MonoBehaviour {
 
 		hideControls ();
 		levelCompleteDialogue.SetActive (true);
-		StartCoroutine (DisplayIncrementingCoins ());
+		StartCoroutine (DisplayIncrementingCoins (tempCoins));
 		Invoke ("DisplayADAndLogEventLevelComplete", 1.5f);
 		StartCoroutine ("timeScale");
 	}
 
-	IEnumerator DisplayIncrementingCoins()
+	IEnumerator DisplayIncrementingCoins(int coinsBefore)
 	{
 		int exactCoins = PlayerPrefs.GetInt (MyPlayerPrefs.coins,0);
 		// Counts up from the balance before the award. For 1150 coins it starts at 1000 and steps
 		// by 15 ten times to reach 1150.
-		int calculatedCoins = exactCoins - 150;
+		int calculatedCoins = coinsBefore;
 		coinsTextLevelComplete.text = calculatedCoins.ToString ();
 		yield return new WaitForSeconds (1);
 		while (calculatedCoins < exactCoins) {
