@@ -30,6 +30,8 @@ public static class Example
 	{
 		var w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		int frames = 1;
+		if (w.Length == 0)
+			return;
 		try {
 			switch (w [0]) {
 			case "key":
@@ -389,7 +391,7 @@ public static class Example
 		end.gameObject.AddComponent<Animation> ();
 		end.gameObject.AddComponent<SWS.splineMove> ();
 		end.criminal = Go ("introCriminal", null, false);
-		end.levelLoadFadeObj = Add<LevelLoadFade> ("levelLoadFade", null, false).gameObject;
+		end.levelLoadFadeObj = Add<LevelLoadFade> ("levelLoadFade").gameObject;
 		end.player = player;
 		end.uiHandlerScript = ui;
 

@@ -111,9 +111,11 @@ namespace UnityEngine
 
 		public T GetComponentInParent<T> () where T : Component
 		{
-			for (var t = transform; t != null; t = t.parent)
-				if (t.GetComponent<T> () != null)
-					return t.GetComponent<T> ();
+			for (var t = transform; t != null; t = t.parent) {
+				var c = t.GetComponent<T> ();
+				if (c != null)
+					return c;
+			}
 			return null;
 		}
 

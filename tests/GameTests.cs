@@ -518,7 +518,7 @@ public class GameTests
 		Level (3, "ui nextButtonClicked", "wait 0.1");
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
 		Assert.Equal (4, MyGameConstants.currentLevel);
-		Shown ("shopManager", "m1911");
+		Shown ("shopManager", "m1911", "guns", "gunSelection", "gunSelection2");
 		Hidden ("menuPanel", "rateUsDialogue");
 		Assert.Equal (0, MyGameConstants.takeToWeaponSelection);
 	}
