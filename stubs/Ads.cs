@@ -34,8 +34,10 @@ public class ConsoliAds
 /// </summary>
 public static class ConsoliGSSUtills
 {
-	static bool adsShown {
-		get { return PlayerPrefs.GetInt (MyPlayerPrefs.removeAds, 0) == 0; }
+	static void show (string ad)
+	{
+		if (PlayerPrefs.GetInt (MyPlayerPrefs.removeAds, 0) == 0)
+			Console.WriteLine ("ad " + ad);
 	}
 
 	public static void showAd (int placement)
@@ -43,25 +45,23 @@ public static class ConsoliGSSUtills
 		if (placement == 4) {
 			Console.WriteLine ("ad rewarded video");
 			ConsoliAds.RewardedVideoShown ();
-		} else if (adsShown)
-			Console.WriteLine ("ad " + placement);
+		} else
+			show (placement.ToString ());
 	}
 
 	public static void showBanner ()
 	{
-		if (adsShown)
-			Console.WriteLine ("ad banner");
+		show ("banner");
 	}
 
 	public static void showExitAd ()
 	{
-		if (adsShown)
-			Console.WriteLine ("ad exit");
+		show ("exit");
 	}
 
 	public static void logScreen (string text)
 	{
-		Console.WriteLine ("log " + text);
+		ConsoliAds.Instance.LogScreen (text);
 	}
 
 	public static void removeAds ()
