@@ -10,6 +10,7 @@ using UnityEngine.UI;
 public static class Example
 {
 	const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+	const BindingFlags tap = BindingFlags.Instance | BindingFlags.Public;
 
 	public static void Main ()
 	{
@@ -43,7 +44,7 @@ public static class Example
 				// A trigger whose collider was turned off reports nothing.
 				var trigger = GameObject.Find (w [1])?.GetComponent<Collider> ();
 				if (trigger == null || trigger.enabled)
-					Act (w [1], "OnTrigger" + char.ToUpper (w [0] [0]) + w [0].Substring (1), w [2]);
+					Act (w [1], "OnTrigger" + char.ToUpper (w [0] [0]) + w [0].Substring (1), all, w [2]);
 				break;
 			case "wait":
 				frames = (int) (float.Parse (w [1], CultureInfo.InvariantCulture) * 30);
@@ -53,7 +54,8 @@ public static class Example
 					Show (o, "");
 				break;
 			default:
-				Act (w [0], w [1], w.Skip (2).ToArray ());
+				// Only billing answers a purchase.
+				Act (w [0], w [1], w [1] == "PurchaseSuccessful" ? BindingFlags.Default : tap, w.Skip (2).ToArray ());
 				break;
 			}
 		} catch (Exception) {
@@ -66,9 +68,9 @@ public static class Example
 
 	/// <summary>
 	/// Calls the member on the object and each of its components that has it, or sets it where
-	/// it is a field or property.
+	/// it is a field or property, where the access reaches it.
 	/// </summary>
-	static void Act (string name, string member, params string[] values)
+	static void Act (string name, string member, BindingFlags access, params string[] values)
 	{
 		var o = GameObject.Find (name);
 		if (o == null) {
@@ -78,9 +80,9 @@ public static class Example
 		bool found = false;
 		foreach (var target in o.GetComponents<Component> ().Prepend<object> (o)) {
 			var type = target.GetType ();
-			var method = type.GetMethods (all).FirstOrDefault (m => m.Name == member && !m.IsGenericMethod && m.GetParameters ().Length == values.Length);
-			var field = type.GetField (member, all);
-			var property = type.GetProperty (member);
+			var method = type.GetMethods (access).FirstOrDefault (m => m.Name == member && !m.IsGenericMethod && m.GetParameters ().Length == values.Length);
+			var field = type.GetField (member, access);
+			var property = type.GetProperty (member, access);
 			try {
 				if (method != null)
 					method.Invoke (target, method.GetParameters ().Select ((p, i) => Value (values [i], p.ParameterType)).ToArray ());
@@ -113,7 +115,7 @@ public static class Example
 	{
 		if (!o.activeSelf)
 			return;
-		var line = indent + o.name;
+		var line = indent + o.name + Place (" at ", o.transform.localPosition) + Place (" turned ", o.transform.eulerAngles);
 		foreach (var c in o.GetComponents<Component> ()) {
 			if (c is Text text)
 				line += " \"" + text.text + "\"";
@@ -122,7 +124,12 @@ public static class Example
 			if (c is Button button && !button.interactable)
 				line += " (not clickable)";
 			if (c is AudioSource audio && audio.isPlaying)
-				line += " (playing)";
+				line += " (playing, volume " + audio.volume.ToString (CultureInfo.InvariantCulture) + ")";
+			if (c is AI ai && ai.startShooting)
+				line += " (shooting)";
+			if (c is Animator animator)
+				foreach (var set in animator.bools.Where (p => p.Value))
+					line += " (" + set.Key + ")";
 			if (c is Animation animation && animation.clip != null)
 				line += " (animation " + animation.clip + ")";
 			if (c is Behaviour b && !b.enabled)
@@ -131,6 +138,11 @@ public static class Example
 		Console.WriteLine (line);
 		for (int i = 0; i < o.transform.childCount; i++)
 			Show (o.transform.GetChild (i).gameObject, indent + "  ");
+	}
+
+	static string Place (string label, Vector3 v)
+	{
+		return v.x == 0 && v.y == 0 && v.z == 0 ? "" : string.Format (CultureInfo.InvariantCulture, "{0}({1:0.##}, {2:0.##}, {3:0.##})", label, v.x, v.y, v.z);
 	}
 
 	static GameObject Go (string name, GameObject parent = null, bool active = true)

@@ -615,17 +615,12 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		Dictionary<string, bool> bools = new Dictionary<string, bool> ();
+		// shown by the example
+		public Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 
 		public void SetBool (string name, bool value)
 		{
 			bools [name] = value;
-		}
-
-		// tests
-		public bool GetBool (string name)
-		{
-			return bools.TryGetValue (name, out var v) && v;
 		}
 	}
 

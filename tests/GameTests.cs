@@ -495,7 +495,7 @@ public class GameTests
 		Run ("hostageLevel CriminalDied", "wait 2");
 		Hidden ("timerImage");
 		Assert.Equal ("2 : 17", Get<Text> ("timeText").text);
-		Assert.True (Get<Animator> ("hostage").GetBool ("flag"));
+		Assert.True (Get<Animator> ("hostage").bools ["flag"]);
 	}
 
 	[Fact]
@@ -718,5 +718,22 @@ public class GameTests
 		Hidden ("reward");
 		Run ("activator ObjectToBeDestroyed null");
 		Shown ("reward");
+	}
+
+	[Fact]
+	public void TypedLinesReachNoPurchaseAndNoPrivateMember ()
+	{
+		Shop ("shopManager PurchaseSuccessful " + product + "unlock_all_guns", "shopManager UnlockAllUpdatePrefs");
+		Assert.Equal (2, Printed ("unknown member "));
+		Assert.Equal (0, Pref (MyPlayerPrefs.gun2));
+		Shown ("unlockAllGuns");
+	}
+
+	[Fact]
+	public void ShowTellsPlaceTurnShootingAnimatorAndVolume ()
+	{
+		Level (8, "wait 1", "enemy2 hitPoints 150", "stay enemyAlert enemy2", "hostageLevel CriminalDied", "ui SettingsButtonClicked", "musicSlider value 0.1", "ui MusicSliderValueChanged", "show");
+		foreach (var line in new [] { "Player at (8, 0, -2)", "spinner turned (0, ", "enemy (shooting)", "hostage (flag)", "gp (playing, volume 0.1)" })
+			Assert.Contains (line, printed.ToString ());
 	}
 }
