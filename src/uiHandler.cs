@@ -181,6 +181,7 @@ public class uiHandler : MonoBehaviour {
 		levelCompleteDialogue.SetActive (true);
 		StartCoroutine (DisplayIncrementingCoins (tempCoins));
 		Invoke ("DisplayADAndLogEventLevelComplete", 1.5f);
+		buttonPressed = false;
 		StartCoroutine ("timeScale");
 	}
 
@@ -215,6 +216,7 @@ public class uiHandler : MonoBehaviour {
 		levelFailText.text = "You were supposed to rescue hostage in given time" ;
 		levelFailDialogue.SetActive (true);
 		Invoke ("DisplayADAndLogEventLevelFail", 1.5f);
+		buttonPressed = false;
 		StartCoroutine ("timeScale");
 	}
 	public void showLevelFailDialogue()
@@ -241,6 +243,7 @@ public class uiHandler : MonoBehaviour {
 		levelFailText.text = "Oh shoot! You killed an innocent man.";
 		levelFailDialogue.SetActive (true);
 		Invoke ("DisplayADAndLogEventLevelFail", 1.5f);
+		buttonPressed = false;
 		StartCoroutine ("timeScale");
 
 

@@ -448,6 +448,8 @@ public class GameTests
 		Assert.Equal ("150", Get<Text> ("coinsText").text);
 		Assert.Equal (1, Printed ("log Level 1 completed"));
 		Assert.Equal (1, Printed ("ad 2"));
+		Run ("wait 1");
+		Assert.True (Time.timeScale < 0.001f);
 	}
 
 	[Fact]
@@ -483,6 +485,8 @@ public class GameTests
 		Hidden ("levelFailDialogue");
 		Run ("wait 0.2");
 		Assert.Equal ("Oh shoot! You killed an innocent man.", Get<Text> ("levelFailText").text);
+		Run ("wait 3");
+		Assert.True (Time.timeScale < 0.001f);
 	}
 
 	[Fact]
@@ -505,8 +509,9 @@ public class GameTests
 		Assert.Equal ("1 : 05", Get<Text> ("timeText").text);
 		Run ("hostageLevel currentLevelTime 1", "wait 1.2");
 		Assert.Equal ("You were supposed to rescue hostage in given time", Get<Text> ("levelFailText").text);
-		Run ("wait 2");
+		Run ("wait 3");
 		Assert.Equal (1, Printed ("log Level 9 failed"));
+		Assert.True (Time.timeScale < 0.001f);
 		Run ("hostageLevel HostageDied");
 		Assert.Equal ("Fire", Get<Animation> ("hostageCriminal").clip);
 	}
