@@ -138,11 +138,12 @@ public class uiHandler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A near-zero time scale freezes play but still lets the dialog animate. A button press during
-	/// the three second wait keeps time running and clears the flag for the next time.
+	/// A near-zero time scale freezes play but still lets the dialog animate. Only a button press
+	/// during the three second wait keeps time running; an earlier one is forgotten.
 	/// </summary>
 	IEnumerator timeScale()
 	{
+		buttonPressed = false;
 		yield return new WaitForSeconds(3f);
 		if (!buttonPressed)
 			Time.timeScale = 0.00001f;
@@ -181,7 +182,6 @@ public class uiHandler : MonoBehaviour {
 		levelCompleteDialogue.SetActive (true);
 		StartCoroutine (DisplayIncrementingCoins (tempCoins));
 		Invoke ("DisplayADAndLogEventLevelComplete", 1.5f);
-		buttonPressed = false;
 		StartCoroutine ("timeScale");
 	}
 
@@ -216,7 +216,6 @@ public class uiHandler : MonoBehaviour {
 		levelFailText.text = "You were supposed to rescue hostage in given time" ;
 		levelFailDialogue.SetActive (true);
 		Invoke ("DisplayADAndLogEventLevelFail", 1.5f);
-		buttonPressed = false;
 		StartCoroutine ("timeScale");
 	}
 	public void showLevelFailDialogue()
@@ -243,7 +242,6 @@ public class uiHandler : MonoBehaviour {
 		levelFailText.text = "Oh shoot! You killed an innocent man.";
 		levelFailDialogue.SetActive (true);
 		Invoke ("DisplayADAndLogEventLevelFail", 1.5f);
-		buttonPressed = false;
 		StartCoroutine ("timeScale");
 
 
