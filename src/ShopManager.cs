@@ -331,10 +331,9 @@ public class ShopManager : MonoBehaviour,IGSSInAppPurchases
 	public void UnlockAllGunsUp()
 	{
 		soundManager.playButtonClickedSound ();
-		string unlockAllTrainingPass = unlockAllGuns;
-		Debug.Log ("Going to Purchase " + unlockAllTrainingPass);
+		Debug.Log ("Going to Purchase " + unlockAllGuns);
 		// Passes this shop as the purchase callback target.
-		GSSInAppPurchases.PurchaseItem (unlockAllTrainingPass, this);
+		GSSInAppPurchases.PurchaseItem (unlockAllGuns, this);
 	}
 	public void PurchaseSuccessful(string id)
 	{

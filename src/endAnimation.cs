@@ -39,8 +39,7 @@ public class endAnimation : MonoBehaviour
 	public void fadeLevel()
 	{
 		this.criminal.SetActive(true);
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.levelLoadFadeObj);
-		gameObject.GetComponent<LevelLoadFade>().FadeAndLoadLevel2(Color.black, 2f, true);
+		Instantiate(this.levelLoadFadeObj).GetComponent<LevelLoadFade>().FadeAndLoadLevel2(Color.black, 2f, true);
 		this.uiHandlerScript.objDialogue();
 		this.stopAnim();
 	}

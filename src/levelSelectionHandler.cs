@@ -38,9 +38,8 @@ public class levelSelectionHandler : MonoBehaviour, IGSSInAppPurchases
 	public void unloackAllUp()
 	{
 		this.soundManager.playButtonClickedSound();
-		string text = this.unlockAllLevels;
-		Debug.Log("Going to Purchase " + text);
-		GSSInAppPurchases.PurchaseItem(text, this);
+		Debug.Log("Going to Purchase " + this.unlockAllLevels);
+		GSSInAppPurchases.PurchaseItem(this.unlockAllLevels, this);
 	}
 
 	public void backButtonPressed()
