@@ -99,10 +99,10 @@ public class GameHandler : MonoBehaviour {
 
 	public void levelfifteenSound()
 	{
-		StartCoroutine ("playCiminalSoundLevel15");
+		StartCoroutine ("playCriminalSoundLevel15");
 	}
 
-	IEnumerator playCiminalSoundLevel15()
+	IEnumerator playCriminalSoundLevel15()
 	{
 		soundHandler.playHelpMe1 ();
 		yield return new WaitForSeconds (1);
