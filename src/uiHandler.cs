@@ -226,8 +226,6 @@ public class uiHandler : MonoBehaviour {
 		levelFailText.text = "You lost your health. Want to try again?" ;
 		levelFailDialogue.SetActive (true);
 		Invoke ("DisplayADAndLogEventLevelFail", 1.5f);
-		// Clears any earlier press so the timeScale coroutine will freeze time after this fail.
-		buttonPressed = false;
 		StartCoroutine ("timeScale");
 	}
 	void DisplayADAndLogEventLevelFail()
